@@ -1,0 +1,20 @@
+using System.Web;
+using Telerik.Reporting.Services.Engine;
+using Telerik.Reporting.Services.WebApi;
+
+public class ReportsController : ReportsControllerBase {
+    protected override IReportResolver CreateReportResolver() {
+        var reportsPath = HttpContext.Current.Server.MapPath("~/Reports");
+
+        var resolver = new ReportFileResolver(reportsPath)
+           .AddFallbackResolver(new ReportTypeResolver());
+
+        return resolver;
+    }
+
+    protected override Telerik.Reporting.Cache.Interfaces.ICache CreateCache() {
+        // Obtain an instance of a file cache
+        var cache = CacheFactory.CreateFileCache();
+        return cache;
+    }
+}
