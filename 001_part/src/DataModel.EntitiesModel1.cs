@@ -1,7 +1,6 @@
 using System.Linq;
 using Telerik.OpenAccess;
 using Telerik.OpenAccess.Metadata;
-using Telerik.OpenAccess.Query;
 
 /// <summary>
 /// An OpenAccess database context class that allows querying or CRUD operations on mapped classes.
@@ -13,6 +12,10 @@ using Telerik.OpenAccess.Query;
 /// </summary>
 public partial class defaultName : global::Telerik.OpenAccess.OpenAccessContext, global::IdefaultNameUnitOfWork   {
     #region Constructors
+    
+    private static string connectionStringName;
+    private static BackendConfiguration backend;
+    private static MetadataSource metadataSource;
     
     static defaultName()
     {
@@ -85,4 +88,7 @@ public partial class defaultName : global::Telerik.OpenAccess.OpenAccessContext,
     #endregion
     
     #endregion
+}
+
+public interface IdefaultNameUnitOfWork : global::Telerik.OpenAccess.IUnitOfWork {
 }

@@ -4,8 +4,6 @@ namespace ReportingDataAccessPackages {
 	using System.Linq;
 	using Telerik.OpenAccess;
 	using Telerik.OpenAccess.Metadata;
-	using Telerik.OpenAccess.Metadata.Fluent;
-	using Telerik.OpenAccess.Metadata.Fluent.Advanced;
 	
 	
 	public class EntitiesModel1 : OpenAccessContext, IEntitiesModel1UnitOfWork {
@@ -53,6 +51,9 @@ namespace ReportingDataAccessPackages {
 		IQueryable<T> IUnitOfWork.GetAll<T>() {return base.GetAll<T>();}
 		T IUnitOfWork.GetObjectByKey<T>(ObjectKey key) {return base.GetObjectByKey<T>(key);}
         #endregion
+	}
+
+	public interface IEntitiesModel1UnitOfWork : IUnitOfWork {
 	}
 }
 

@@ -6,8 +6,6 @@ namespace ReportingDataAccessPackages {
     using System.Reflection;
     using Telerik.OpenAccess;
     using Telerik.OpenAccess.Metadata;
-    using Telerik.OpenAccess.Metadata.Fluent;
-    using Telerik.OpenAccess.Metadata.Fluent.Advanced;
     using Telerik.OpenAccess.RT.OID;
     
     
