@@ -98,11 +98,11 @@ namespace Telerik.OpenAccess {
                 transaction.Commit();
             }
             foreach (var item in deleted) {
-                objects.Remove(Tuple.Create(item.GetType(), KeyOf(item, PersistentClassesRegistry.FieldsOf(item.GetType()))));
+                objects.Remove(IdentityOf(item));
                 readValues.Remove(item);
             }
             foreach (var item in added)
-                objects[Tuple.Create(item.GetType(), KeyOf(item, PersistentClassesRegistry.FieldsOf(item.GetType())))] = item;
+                objects[IdentityOf(item)] = item;
             foreach (var item in readValues.Keys.Concat(added).ToList())
                 readValues[item] = ValuesOf(item);
             added.Clear();
@@ -127,9 +127,10 @@ namespace Telerik.OpenAccess {
             using (var command = Command(connection, null, "SELECT " + string.Join(", ", fields.Select(f => f.Column)) + " FROM "
                 + metadataSource.Tables[typeof(T).FullName] + (key == null ? "" : " WHERE " + KeyWhere(fields, 0)), key == null ? new object[0] : new[] { key }))
             using (var reader = command.ExecuteReader()) {
+                var keyIndex = Array.FindIndex(fields, f => f.IsKey);
                 while (reader.Read()) {
                     var values = fields.Select((f, i) => reader.IsDBNull(i) ? null : Convert.ChangeType(reader.GetValue(i), f.Field.FieldType)).ToArray();
-                    var identity = Tuple.Create(typeof(T), values[Array.FindIndex(fields, f => f.IsKey)]);
+                    var identity = Tuple.Create(typeof(T), values[keyIndex]);
                     object item;
                     if (!objects.TryGetValue(identity, out item)) {
                         item = PersistentClassesRegistry.Create(typeof(T));
@@ -182,6 +183,10 @@ namespace Telerik.OpenAccess {
             object[] values;
             var index = Array.FindIndex(fields, f => f.IsKey);
             return readValues.TryGetValue(item, out values) ? values[index] : fields[index].Field.GetValue(item);
+        }
+
+        private Tuple<Type, object> IdentityOf(object item) {
+            return Tuple.Create(item.GetType(), KeyOf(item, PersistentClassesRegistry.FieldsOf(item.GetType())));
         }
 
         private static object[] ValuesOf(object item) {
