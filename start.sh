@@ -3,7 +3,7 @@
 set -eu
 port=${1:-8080}
 root=$(cd "$(dirname "$0")" && pwd)
-web=$root/002_Controllers/src
+web=$root/ReportingDataAccessPackages
 dotnet build "$web" -v quiet -nologo
 mkdir -p "$web/App_Data"
 [ -f "$web/App_Data/AdventureWorks.sqlite" ] || sqlite3 "$web/App_Data/AdventureWorks.sqlite" < "$root/stubs/AdventureWorks.sql"
