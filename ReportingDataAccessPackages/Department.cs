@@ -167,7 +167,7 @@ namespace ReportingDataAccessPackages {
                 if (stateManagerField != null) {
                     int indexField = 1 + OpenAccessEnhancedInheritedFieldCount;
                     if (!stateManagerField.IsLoaded(owner, indexField))
-                    return ((string)(stateManagerField.GetStringField(owner, indexField, owner._groupName)));
+                    return stateManagerField.GetStringField(owner, indexField, owner._groupName);
                 }
             }
             return owner._groupName;
@@ -176,7 +176,7 @@ namespace ReportingDataAccessPackages {
         [EditorBrowsable(EditorBrowsableState.Never)]
         public static void OpenAccessEnhancedSet_groupName(Department owner, System.String value)
         {
-            if ((owner.OpenAccessEnhancedFlags != ((short)(0)))) {
+            if (owner.OpenAccessEnhancedFlags != 0) {
                 Telerik.OpenAccess.SPI.dataobjects.StateManager stateManagerField = owner.OpenAccessEnhancedStateManager;
                 if (stateManagerField != null) {
                     stateManagerField.SetStringField(owner, 1 + OpenAccessEnhancedInheritedFieldCount, owner._groupName, value);
@@ -194,7 +194,7 @@ namespace ReportingDataAccessPackages {
                 if (stateManagerField != null) {
                     int indexField = 2 + OpenAccessEnhancedInheritedFieldCount;
                     if (!stateManagerField.IsLoaded(owner, indexField))
-                    return ((System.DateTime)(stateManagerField.GetField<System.DateTime>(owner, indexField, owner._modifiedDate)));
+                    return stateManagerField.GetField<System.DateTime>(owner, indexField, owner._modifiedDate);
                 }
             }
             return owner._modifiedDate;
@@ -203,7 +203,7 @@ namespace ReportingDataAccessPackages {
         [EditorBrowsable(EditorBrowsableState.Never)]
         public static void OpenAccessEnhancedSet_modifiedDate(Department owner, System.DateTime value)
         {
-            if ((owner.OpenAccessEnhancedFlags != ((short)(0)))) {
+            if (owner.OpenAccessEnhancedFlags != 0) {
                 Telerik.OpenAccess.SPI.dataobjects.StateManager stateManagerField = owner.OpenAccessEnhancedStateManager;
                 if (stateManagerField != null) {
                     stateManagerField.SetField<System.DateTime>(owner, 2 + OpenAccessEnhancedInheritedFieldCount, owner._modifiedDate, value);
@@ -221,7 +221,7 @@ namespace ReportingDataAccessPackages {
                 if (stateManagerField != null) {
                     int indexField = 3 + OpenAccessEnhancedInheritedFieldCount;
                     if (!stateManagerField.IsLoaded(owner, indexField))
-                    return ((string)(stateManagerField.GetStringField(owner, indexField, owner._name)));
+                    return stateManagerField.GetStringField(owner, indexField, owner._name);
                 }
             }
             return owner._name;
@@ -230,7 +230,7 @@ namespace ReportingDataAccessPackages {
         [EditorBrowsable(EditorBrowsableState.Never)]
         public static void OpenAccessEnhancedSet_name(Department owner, System.String value)
         {
-            if ((owner.OpenAccessEnhancedFlags != ((short)(0)))) {
+            if (owner.OpenAccessEnhancedFlags != 0) {
                 Telerik.OpenAccess.SPI.dataobjects.StateManager stateManagerField = owner.OpenAccessEnhancedStateManager;
                 if (stateManagerField != null) {
                     stateManagerField.SetStringField(owner, 3 + OpenAccessEnhancedInheritedFieldCount, owner._name, value);
@@ -255,16 +255,16 @@ namespace ReportingDataAccessPackages {
             switch (fieldNumber - OpenAccessEnhancedInheritedFieldCount)
             {
                 case 0:
-                    this._departmentID = ((System.Int16)(OpenAccessEnhancedStateManager.ReplacingField<System.Int16>(this, fieldNumber)));
+                    this._departmentID = OpenAccessEnhancedStateManager.ReplacingField<System.Int16>(this, fieldNumber);
                     break;
                 case 1:
-                    this._groupName = ((System.String)(OpenAccessEnhancedStateManager.ReplacingStringField(this, fieldNumber)));
+                    this._groupName = OpenAccessEnhancedStateManager.ReplacingStringField(this, fieldNumber);
                     break;
                 case 2:
-                    this._modifiedDate = ((System.DateTime)(OpenAccessEnhancedStateManager.ReplacingField<System.DateTime>(this, fieldNumber)));
+                    this._modifiedDate = OpenAccessEnhancedStateManager.ReplacingField<System.DateTime>(this, fieldNumber);
                     break;
                 case 3:
-                    this._name = ((System.String)(OpenAccessEnhancedStateManager.ReplacingStringField(this, fieldNumber)));
+                    this._name = OpenAccessEnhancedStateManager.ReplacingStringField(this, fieldNumber);
                     break;
                 default:
                     throw new System.MemberAccessException("Internal error: struct slot access (replaceField_invalidSlotNumber, slot=-1)");
@@ -312,7 +312,7 @@ namespace ReportingDataAccessPackages {
         [EditorBrowsable(EditorBrowsableState.Never)]
         public virtual void OpenAccessEnhancedReplaceFields(int[] fieldNumbers)
         {
-            for (int i = 0; (i < fieldNumbers.Length); i = (i + 1)) {
+            for (int i = 0; i < fieldNumbers.Length; i++) {
                 OpenAccessEnhancedReplaceField(fieldNumbers[i]);
             }
         }
@@ -320,7 +320,7 @@ namespace ReportingDataAccessPackages {
         [EditorBrowsable(EditorBrowsableState.Never)]
         public virtual void OpenAccessEnhancedProvideFields(int[] fieldNumbers)
         {
-            for (int i = 0; (i < fieldNumbers.Length); i = (i + 1)) {
+            for (int i = 0; i < fieldNumbers.Length; i++) {
                 OpenAccessEnhancedProvideField(fieldNumbers[i]);
             }
         }
@@ -360,8 +360,7 @@ namespace ReportingDataAccessPackages {
         [EditorBrowsable(EditorBrowsableState.Never)]
         public virtual void OpenAccessEnhancedCopyKeyFieldsFromObjectId(Telerik.OpenAccess.IObjectId id)
         {
-            global::Telerik.OpenAccess.RT.OID.ShortIdentity sId = ((global::Telerik.OpenAccess.RT.OID.ShortIdentity)(id));
-            this._departmentID = sId.getKey();
+            this._departmentID = ((global::Telerik.OpenAccess.RT.OID.ShortIdentity)id).getKey();
         }
         
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -45,8 +45,7 @@ public partial class defaultName : global::Telerik.OpenAccess.OpenAccessContext,
     
     public static BackendConfiguration GetBackendConfiguration()
     {
-        BackendConfiguration backend = new BackendConfiguration();
-        return backend;
+        return new BackendConfiguration();
     }
     
     #endregion

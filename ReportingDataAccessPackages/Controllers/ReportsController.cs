@@ -6,15 +6,12 @@ public class ReportsController : ReportsControllerBase {
     protected override IReportResolver CreateReportResolver() {
         var reportsPath = HttpContext.Current.Server.MapPath("~/Reports");
 
-        var resolver = new ReportFileResolver(reportsPath)
+        return new ReportFileResolver(reportsPath)
            .AddFallbackResolver(new ReportTypeResolver());
-
-        return resolver;
     }
 
     protected override Telerik.Reporting.Cache.Interfaces.ICache CreateCache() {
         // Obtain an instance of a file cache
-        var cache = CacheFactory.CreateFileCache();
-        return cache;
+        return CacheFactory.CreateFileCache();
     }
 }
