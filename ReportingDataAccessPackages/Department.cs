@@ -335,7 +335,7 @@ namespace ReportingDataAccessPackages {
         static Department()
         {
             OpenAccessEnhancedSlotCount = 4;
-            Telerik.OpenAccess.RT.PersistentClassesRegistry.RegistryFieldInfo[] fields = new Telerik.OpenAccess.RT.PersistentClassesRegistry.RegistryFieldInfo[4];
+            Telerik.OpenAccess.RT.PersistentClassesRegistry.RegistryFieldInfo[] fields = new Telerik.OpenAccess.RT.PersistentClassesRegistry.RegistryFieldInfo[OpenAccessEnhancedSlotCount];
             fields[0] = new Telerik.OpenAccess.RT.PersistentClassesRegistry.RegistryFieldInfo(typeof(Department).GetField("_departmentID", BindingFlags.Instance | BindingFlags.NonPublic), true, false, false, "DepartmentID");
             fields[1] = new Telerik.OpenAccess.RT.PersistentClassesRegistry.RegistryFieldInfo(typeof(Department).GetField("_groupName", BindingFlags.Instance | BindingFlags.NonPublic), false, true, false, "GroupName");
             fields[2] = new Telerik.OpenAccess.RT.PersistentClassesRegistry.RegistryFieldInfo(typeof(Department).GetField("_modifiedDate", BindingFlags.Instance | BindingFlags.NonPublic), false, true, false, "ModifiedDate");
@@ -348,7 +348,7 @@ namespace ReportingDataAccessPackages {
         [EditorBrowsable(EditorBrowsableState.Never)]
         public static int OpenAccessEnhancedGetManagedFieldCount()
         {
-            return 4 + OpenAccessEnhancedInheritedFieldCount;
+            return OpenAccessEnhancedSlotCount + OpenAccessEnhancedInheritedFieldCount;
         }
         
         [EditorBrowsable(EditorBrowsableState.Never)]
